@@ -1,0 +1,69 @@
+using UnityEngine;
+
+/// <summary>
+/// Lets player 1 cut the live cable through a button-smash minigame while standing in this trigger.
+/// </summary>
+public class CaixaCabo : MonoBehaviour {
+	public CaboEletrocutado caboEletrocutado;
+	private PlayerManager player1;
+  private bool miniGame;
+
+	void OnTriggerEnter(Collider col) {
+		if (col.tag == Tags.Player) {
+			PlayerManager player = col.GetComponent<PlayerManager>();
+			if (player.player == 1) {
+				player1 = player;
+        // Entering the trigger starts a minigame at once if the cable is live; pressing X in
+        // FixedUpdate can start another.
+        if (caboEletrocutado.isLigado) {
+          var miniGame = MiniGameGenerator.Generate("MiniGameSmashButton", OnResult);
+          miniGame.transform.position = transform.position;
+        }
+			}
+		}
+	}
+	
+	void OnTriggerExit(Collider col) {
+		if (col.tag == Tags.Player) {
+			PlayerManager player = col.GetComponent<PlayerManager>();
+			if (player.player == 1) {
+				player1 = null;
+			}
+		}
+	}
+	
+	void FixedUpdate() {
+		// The miniGame flag blocks a second minigame from X while one is pending; it resets in
+		// OnResult whatever the outcome.
+		if (player1 != null && !miniGame) {
+			if (caboEletrocutado.isLigado && Input.GetButtonDown("XP1")) {
+				miniGame = true;
+				var miniGameObject = MiniGameGenerator.Generate("MiniGameSmashButton", OnResult);
+				miniGameObject.transform.position = transform.position;
+				if (player1) {
+					player1.GetComponentInChildren<Animator>().SetBool("Attacking", true);
+				}
+      }
+    }
+  }
+
+  void OnResult(bool success) {
+	Debug.Log("OnResult CaixaCabo: " + success);
+	if (success) {
+		// On success the cable stops hurting, its collider no longer blocks, and this box stops
+		// its FixedUpdate.
+		caboEletrocutado.isLigado = false;
+		caboEletrocutado.enabled = false;
+		caboEletrocutado.collider.enabled = false;
+        enabled = false;
+        gameObject.GetComponentInChildren<Animator>().SetBool("isWorking", false);
+        caboEletrocutado.GetComponentInChildren<Animator>().SetBool("Actived",false);
+
+		if (player1) {
+			player1.GetComponentInChildren<Animator>().SetBool("Attacking", false);
+		}
+    }
+    miniGame = false;
+		SoundManager.PlaySFX(SoundManager.LoadFromGroup("Machadada"));
+  }
+}
