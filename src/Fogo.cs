@@ -10,7 +10,7 @@ public class Fogo : MonoBehaviour {
 	void OnCollisionEnter(Collision col) {
 		if (col.gameObject.tag == Tags.Player) {
 			if (isLigado) {
-				PlayerMove playerObj = col.gameObject.GetComponent<PlayerMove>();
+				PlayerManager playerObj = col.gameObject.GetComponent<PlayerManager>();
 
 				// Knockback
 				Rigidbody rb = col.rigidbody;

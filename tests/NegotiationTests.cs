@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.UI;
+using XInputDotNetPure;
+using Xunit;
+
+public class NegotiationTests : Level {
+	private static Dialog Dialog(string question) =>
+		new Dialog { Question = question, PositiveAnswer = "Calma", NegativeAnswer = "Adeus", NeutralAnswer = "Tudo bem" };
+
+	private static DialogueSystem Negotiation(params string[] questions) {
+		Add<GamepadManager>("Gamepads");
+		InterfaceManager ui = Add<InterfaceManager>("Interface");
+		ui.timeSlider = Add<Slider>("Time");
+		ui.timeSlider.value = 0.5f;
+		DialogueSystem dialogue = Add<DialogueSystem>("Dialogue");
+		dialogue.suicidalDialogBox = Add<Text>("Question");
+		dialogue.negociatorDialogBox = Add<Text>("Answers");
+		foreach (string question in questions) dialogue.dialogs.Add(Dialog(question));
+		return dialogue;
+	}
+
+	[Fact]
+	public void PlayerTwoAnswersEachDialogOnceThenTheClosingLinesShow() {
+		DialogueSystem dialogue = Negotiation("Q1", "Q2");
+		Slider slider = InterfaceManager.instance.timeSlider;
+
+		Engine.Frame();
+		string first = dialogue.suicidalDialogBox.text;
+		Assert.Contains(first, new[] { "Q1", "Q2" });
+		Assert.Equal("Adeus\nCalma\nTudo bem\n", dialogue.negociatorDialogBox.text);
+
+		Press("JumpP2");
+		Assert.Equal(0.475f, slider.value, 4);
+		Assert.Equal((0.3f, 0.3f), GamePad.vibration[PlayerIndex.Two]);
+		Engine.Frame();
+		Assert.NotEqual(first, dialogue.suicidalDialogBox.text);
+
+		Press("XP2");
+		Assert.Equal(0.5f, slider.value, 4);
+		Engine.Frame();
+		Assert.Empty(dialogue.dialogs);
+		Assert.Equal("Ok, eu desisto.", dialogue.suicidalDialogBox.text);
+		Assert.Equal("What do we do now?", dialogue.negociatorDialogBox.text);
+	}
+
+	[Fact]
+	public void AnswersAreValuedByKind() {
+		Dialog dialog = Dialog("Q");
+		Assert.Equal(-1, dialog.GetAnswerValue("Adeus"));
+		Assert.Equal(0, dialog.GetAnswerValue("Tudo bem"));
+		Assert.Equal(1, dialog.GetAnswerValue("Calma"));
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+using Xunit;
+
+public class SceneTests : Level {
+	[Fact]
+	public void EachSceneLoadsItsLevelAndExitQuits() {
+		GameManager manager = Add<GameManager>("Game manager");
+		foreach (GameManager.Scenes scene in new[] { GameManager.Scenes.Menu, GameManager.Scenes.Game,
+				GameManager.Scenes.Credits, GameManager.Scenes.EndGame, GameManager.Scenes.GameOver }) {
+			manager.ChangeScene((int) scene);
+			Assert.Equal((int) scene, Application.loadedLevel);
+		}
+		Assert.False(manager);
+		Assert.False(Application.quitAsked);
+		manager.ChangeScene((int) GameManager.Scenes.Exit);
+		Assert.True(Application.quitAsked);
+	}
+
+	[Fact]
+	public void AnyOtherSceneValueDoesNothing() {
+		GameManager manager = Add<GameManager>("Game manager");
+		manager.ChangeScene(5);
+		Assert.Equal(-1, Application.loadedLevel);
+		Assert.False(Application.quitAsked);
+		Assert.True(manager);
+	}
+
+	[Fact]
+	public void APlayerOnTheLedgeIsToldToThePerson() {
+		CheckCollision ledge = Add<CheckCollision>("Ledge");
+		ledge.suicide = new GameObject("Person");
+		SuicideMovement person = ledge.suicide.AddComponent<SuicideMovement>();
+		GameObject player = Player(1);
+		player.transform.position = new Vector3(4, 2, 0);
+
+		Enter(ledge, player);
+		Assert.True(person.playerIsHere);
+		Assert.Equal(new Vector3(4, 2, 0), person.playerPos);
+	}
+}

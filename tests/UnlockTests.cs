@@ -1,0 +1,165 @@
+using UnityEngine;
+using Xunit;
+
+public class UnlockTests : Level {
+	/// <summary>
+	/// Two linked stops, the lower at y 0 and the upper at y 10.
+	/// </summary>
+	private static (Elevador low, Elevador high) Stops(bool lowOpen, bool highOpen) {
+		Elevador low = Add<Elevador>("Low stop"), high = Add<Elevador>("High stop");
+		low.gameObject.AddComponent<Animator>();
+		high.gameObject.AddComponent<Animator>();
+		high.transform.position = new Vector3(0, 10, 0);
+		low.elevadorUp = high;
+		high.elevadorDown = low;
+		low.isAberta = lowOpen;
+		high.isAberta = highOpen;
+		return (low, high);
+	}
+
+	[Fact]
+	public void PlayerTwoUnlocksTheElevatorAtTheBox() {
+		var (_, high) = Stops(true, false);
+		CaixaElevador box = Add<CaixaElevador>("Elevator box");
+		box.elevador = high;
+		box.minPos = Add<Transform>("Minigame place");
+		box.minPos.position = new Vector3(5, 5, 0);
+		SpriteRenderer light = Add<SpriteRenderer>("Light");
+		light.transform.parent = box.transform;
+
+		Enter(box, Player(2));
+		WinPrecision();
+		Assert.True(high.isAberta);
+		Assert.False(box.enabled);
+		Assert.Equal(new Color(0, 255, 0), light.color);
+		Assert.Equal(new[] { "botao" }, SoundManager.played);
+	}
+
+	[Fact]
+	public void EachPlayerRidesWithTheirOwnStickToAnOpenStop() {
+		var (low, high) = Stops(true, true);
+		GameObject player1 = Player(1), player2 = Player(2);
+
+		Enter(low, player1);
+		Assert.True(low.GetComponent<Animator>().GetBool("Opened"));
+		Enter(low, player2);
+		Push("Vertical", -1);
+		Assert.Equal(new Vector3(0, 200, 0), player1.transform.position);
+		Assert.Equal(new Vector3(), player2.transform.position);
+		Engine.Frame(105);
+		Assert.Equal(high.transform.position, player1.transform.position);
+
+		Push("VerticalP2", -1);
+		Engine.Frame(105);
+		Assert.Equal(high.transform.position, player2.transform.position);
+	}
+
+	[Fact]
+	public void AClosedStopGivesNoRide() {
+		var (low, _) = Stops(true, false);
+		GameObject player = Player(1);
+
+		Enter(low, player);
+		Assert.False(low.GetComponent<Animator>().GetBool("Opened"));
+		Push("Vertical", -1);
+		Engine.Frame(105);
+		Assert.Equal(new Vector3(), player.transform.position);
+	}
+
+	[Fact]
+	public void ElevatorDoorFollowsThePlayerUnlessThePowerIsOff() {
+		ElevatorCheck door = Add<ElevatorCheck>("Elevator door");
+		Animator animator = door.gameObject.AddComponent<Animator>();
+		GameObject player = Player(1);
+
+		Enter(door, player);
+		Assert.True(animator.GetBool("Opened"));
+		Exit(door, player);
+		Assert.False(animator.GetBool("Opened"));
+
+		door.powerOff = true;
+		Enter(door, player);
+		Assert.False(animator.GetBool("Opened"));
+	}
+
+	/// <summary>
+	/// A door that is also the lower of two linked stairways; the upper one, at y 10, is open.
+	/// </summary>
+	private static (DoorCheck door, Escada low, Escada high) Stairs() {
+		DoorCheck door = Add<DoorCheck>("Door");
+		door.gameObject.AddComponent<Animator>();
+		Escada low = door.gameObject.AddComponent<Escada>(), high = Add<Escada>("High stairway");
+		high.gameObject.AddComponent<Animator>();
+		high.transform.position = new Vector3(0, 10, 0);
+		low.escadaUp = high;
+		high.escadaDown = low;
+		high.isAberta = true;
+		door.minPos = low.minPos = high.minPos = Add<Transform>("Minigame place");
+		return (door, low, high);
+	}
+
+	[Fact]
+	public void PlayerTwoOpensTheDoorAndItsStairway() {
+		var (door, low, _) = Stairs();
+		GameObject player = Player(2);
+
+		Enter(door, player);
+		Assert.True(player.GetComponent<Animator>().GetBool("Action"));
+		WinPrecision();
+		Assert.True(door.isOpened);
+		Assert.True(low.isAberta);
+		Assert.True(door.GetComponent<Animator>().GetBool("Opened"));
+		Assert.False(player.GetComponent<Animator>().GetBool("Action"));
+		Assert.Equal(new[] { "porta" }, SoundManager.played);
+	}
+
+	[Fact]
+	public void StairsCarryAPlayerBetweenOpenStairways() {
+		var (_, low, high) = Stairs();
+		low.isAberta = true;
+		GameObject player = Player(1);
+
+		Enter(low, player);
+		Push("Vertical", -1);
+		Assert.Equal(high.transform.position, player.transform.position);
+		Enter(high, player);
+		Push("Vertical", 1);
+		Assert.Equal(low.transform.position, player.transform.position);
+	}
+
+	[Fact]
+	public void AClosedStairwayGivesNoRide() {
+		var (_, low, _) = Stairs();
+		GameObject player = Player(2);
+
+		Enter(low, player);
+		Push("VerticalP2", -1);
+		Assert.Equal(new Vector3(), player.transform.position);
+	}
+
+	[Fact]
+	public void LeavingDropsTheDoorsMinigame() {
+		var (door, low, _) = Stairs();
+		GameObject player = Player(2);
+
+		Enter(door, player);
+		Exit(door, player);
+		Assert.False(player.GetComponent<Animator>().GetBool("Action"));
+		WinPrecision();
+		Assert.False(door.isOpened);
+		Assert.False(low.isAberta);
+	}
+
+	[Fact]
+	public void EachMinigameReportsOnceThenGoesAway() {
+		int reports = 0;
+		bool result = true;
+		GameObject miniGame = MiniGameGenerator.Generate("MiniGamePrecision", success => { reports++; result = success; });
+
+		Engine.Frame();
+		Press("XP2", 3);
+		Assert.Equal(1, reports);
+		Assert.False(result);
+		Assert.False(miniGame);
+	}
+}
