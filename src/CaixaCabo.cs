@@ -13,11 +13,12 @@ public class CaixaCabo : MonoBehaviour {
 			PlayerManager player = col.GetComponent<PlayerManager>();
 			if (player.player == 1) {
 				player1 = player;
-        // Entering the trigger starts a minigame at once if the cable is live; pressing X in
-        // FixedUpdate can start another.
+        // Entering the trigger starts a minigame at once if the cable is live; the flag keeps X in
+        // FixedUpdate from starting another while it runs.
         if (caboEletrocutado.isLigado) {
-          var miniGame = MiniGameGenerator.Generate("MiniGameSmashButton", OnResult);
-          miniGame.transform.position = transform.position;
+          miniGame = true;
+          var miniGameObject = MiniGameGenerator.Generate("MiniGameSmashButton", OnResult);
+          miniGameObject.transform.position = transform.position;
         }
 			}
 		}

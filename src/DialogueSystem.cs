@@ -45,7 +45,7 @@ public class DialogueSystem : MonoBehaviour
 					else if(Input.GetButtonDown("XP2")) {
 						ChangeSpeech(1);
 					}
-					else if(Input.GetButtonDown("XP2")) {
+					else if(Input.GetButtonDown("BP2")) {
 						ChangeSpeech(2);
 					}
         }
@@ -69,9 +69,7 @@ public class DialogueSystem : MonoBehaviour
 	}
 
 	private int RandomDialog() {
-    	// With int arguments the upper bound is exclusive, so with 3 dialogs this picks index 0 or
-    	// 1.
-    	return UnityEngine.Random.Range(0, dialogs.Count-1);
+    	return UnityEngine.Random.Range(0, dialogs.Count);
 	}
 
   private void Finish() {

@@ -43,10 +43,10 @@ public class ElevatorCheck : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Setting powerOff freezes the door in its current state.
+	/// Turns the power back on, so the door follows the players again.
 	/// </summary>
 	public void PowerOn()
 	{
-		powerOff = true;
+		powerOff = false;
 	}
 }

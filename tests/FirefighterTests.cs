@@ -80,7 +80,8 @@ public class FirefighterTests : Level {
 		Assert.False(box.enabled);
 		Assert.False(box.GetComponent<Animator>().GetBool("isWorking"));
 		Assert.False(cable.GetComponent<Animator>().GetBool("Actived"));
-		Assert.Equal(new[] { "Machadada" }, SoundManager.played);
+		Engine.Frame(200);
+		Assert.Equal(new[] { "Machadada" }, SoundManager.played); // the presses started no second minigame
 
 		cable.gameObject.SendMessage("OnCollisionEnter", new Collision(player, new Vector3()));
 		Assert.Equal(90, player.GetComponent<PlayerManager>().life);

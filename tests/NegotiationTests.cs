@@ -44,6 +44,27 @@ public class NegotiationTests : Level {
 	}
 
 	[Fact]
+	public void BChoosesTheThirdAnswer() {
+		DialogueSystem dialogue = Negotiation("Q1");
+		Engine.Frame();
+		Press("BP2");
+		Assert.Empty(dialogue.dialogs);
+		Assert.Equal(0.5f, InterfaceManager.instance.timeSlider.value);
+	}
+
+	[Fact]
+	public void AnyDialogCanBeDrawn() {
+		bool secondDrawn = false;
+		for (int i = 0; i < 40 && !secondDrawn; i++) {
+			DialogueSystem dialogue = Add<DialogueSystem>("Dialogue");
+			dialogue.dialogs.AddRange(new[] { Dialog("Q1"), Dialog("Q2") });
+			Engine.Frame();
+			secondDrawn = dialogue.iDialog == 1;
+		}
+		Assert.True(secondDrawn);
+	}
+
+	[Fact]
 	public void AnswersAreValuedByKind() {
 		Dialog dialog = Dialog("Q");
 		Assert.Equal(-1, dialog.GetAnswerValue("Adeus"));

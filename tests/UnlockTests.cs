@@ -67,7 +67,7 @@ public class UnlockTests : Level {
 	}
 
 	[Fact]
-	public void ElevatorDoorFollowsThePlayerUnlessThePowerIsOff() {
+	public void ElevatorDoorFollowsThePlayerWhileThePowerIsOn() {
 		ElevatorCheck door = Add<ElevatorCheck>("Elevator door");
 		Animator animator = door.gameObject.AddComponent<Animator>();
 		GameObject player = Player(1);
@@ -80,6 +80,9 @@ public class UnlockTests : Level {
 		door.powerOff = true;
 		Enter(door, player);
 		Assert.False(animator.GetBool("Opened"));
+		door.PowerOn();
+		Enter(door, player);
+		Assert.True(animator.GetBool("Opened"));
 	}
 
 	/// <summary>
