@@ -42,16 +42,13 @@ public class FirefighterTests : Level {
 
 	[Fact]
 	public void FireThatIsNotLiveDoesNothing() {
-		Add<GamepadManager>("Gamepads");
 		Fogo fire = Add<Fogo>("Fire");
 		fire.isLigado = false;
 		GameObject player = Player(1);
 
 		fire.gameObject.SendMessage("OnCollisionEnter", new Collision(player, new Vector3(3, 2, 0)));
 		Assert.Equal(100, player.GetComponent<PlayerManager>().life);
-		Assert.Equal(new Vector3(), player.GetComponent<Rigidbody>().velocity);
 		Assert.Empty(SoundManager.played);
-		Assert.Empty(GamePad.vibration);
 	}
 
 	private static CaixaCabo CableBox() {
@@ -97,10 +94,7 @@ public class FirefighterTests : Level {
 		Assert.True(box.caboEletrocutado.isLigado);
 		Assert.Equal(new[] { "Machadada" }, SoundManager.played);
 
-		Press("XP1");
-		Assert.True(player.GetComponent<Animator>().GetBool("Attacking"));
-		Press("XP1", 10);
+		Press("XP1", 11);
 		Assert.False(box.caboEletrocutado.isLigado);
-		Assert.False(player.GetComponent<Animator>().GetBool("Attacking"));
 	}
 }

@@ -4,9 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>
-/// Each test builds its level from empty on the engine's stand-in, whose state is static.
-/// </summary>
+// Each test builds its level from empty on the engine's stand-in, whose state is static.
 public abstract class Level {
 	protected Level() {
 		Engine.Reset();
@@ -29,9 +27,6 @@ public abstract class Level {
 
 	protected static void Exit(Component trigger, GameObject player) => trigger.gameObject.SendMessage("OnTriggerExit", player.GetComponent<Collider>());
 
-	/// <summary>
-	/// Presses the button in each of that many frames.
-	/// </summary>
 	protected static void Press(string button, int times = 1) {
 		for (int i = 0; i < times; i++) {
 			Input.Press(button);
@@ -39,18 +34,14 @@ public abstract class Level {
 		}
 	}
 
-	/// <summary>
-	/// Holds the stick fully for one frame.
-	/// </summary>
+	// Holds the stick fully for one frame.
 	protected static void Push(string axis, float value) {
 		Input.SetAxis(axis, value);
 		Engine.Frame();
 		Input.SetAxis(axis, 0);
 	}
 
-	/// <summary>
-	/// Lets a new precision minigame's marker reach the middle of the zone, then presses X.
-	/// </summary>
+	// Lets a new precision minigame's marker reach the middle of the zone, then presses X.
 	protected static void WinPrecision() {
 		Engine.Frame(25);
 		Press("XP2");

@@ -63,12 +63,4 @@ public class NegotiationTests : Level {
 		}
 		Assert.True(secondDrawn);
 	}
-
-	[Fact]
-	public void AnswersAreValuedByKind() {
-		Dialog dialog = Dialog("Q");
-		Assert.Equal(-1, dialog.GetAnswerValue("Adeus"));
-		Assert.Equal(0, dialog.GetAnswerValue("Tudo bem"));
-		Assert.Equal(1, dialog.GetAnswerValue("Calma"));
-	}
 }

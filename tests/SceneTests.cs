@@ -5,10 +5,9 @@ public class SceneTests : Level {
 	[Fact]
 	public void EachSceneLoadsItsLevelAndExitQuits() {
 		GameManager manager = Add<GameManager>("Game manager");
-		foreach (GameManager.Scenes scene in new[] { GameManager.Scenes.Menu, GameManager.Scenes.Game,
-				GameManager.Scenes.Credits, GameManager.Scenes.EndGame, GameManager.Scenes.GameOver }) {
-			manager.ChangeScene((int) scene);
-			Assert.Equal((int) scene, Application.loadedLevel);
+		for (int scene = (int) GameManager.Scenes.Menu; scene <= (int) GameManager.Scenes.GameOver; scene++) {
+			manager.ChangeScene(scene);
+			Assert.Equal(scene, Application.loadedLevel);
 		}
 		Assert.False(manager);
 		Assert.False(Application.quitAsked);

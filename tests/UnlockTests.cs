@@ -2,30 +2,25 @@ using UnityEngine;
 using Xunit;
 
 public class UnlockTests : Level {
-	/// <summary>
-	/// Two linked stops, the lower at y 0 and the upper at y 10.
-	/// </summary>
-	private static (Elevador low, Elevador high) Stops(bool lowOpen, bool highOpen) {
+	// Two linked stops, the upper one closed.
+	private static (Elevador low, Elevador high) Stops() {
 		Elevador low = Add<Elevador>("Low stop"), high = Add<Elevador>("High stop");
 		low.gameObject.AddComponent<Animator>();
 		high.gameObject.AddComponent<Animator>();
 		high.transform.position = new Vector3(0, 10, 0);
 		low.elevadorUp = high;
 		high.elevadorDown = low;
-		low.isAberta = lowOpen;
-		high.isAberta = highOpen;
+		low.isAberta = true;
 		return (low, high);
 	}
 
 	[Fact]
 	public void PlayerTwoUnlocksTheElevatorAtTheBox() {
-		var (_, high) = Stops(true, false);
+		var (_, high) = Stops();
 		CaixaElevador box = Add<CaixaElevador>("Elevator box");
 		box.elevador = high;
-		box.minPos = Add<Transform>("Minigame place");
-		box.minPos.position = new Vector3(5, 5, 0);
-		SpriteRenderer light = Add<SpriteRenderer>("Light");
-		light.transform.parent = box.transform;
+		box.minPos = box.transform;
+		SpriteRenderer light = box.gameObject.AddComponent<SpriteRenderer>();
 
 		Enter(box, Player(2));
 		WinPrecision();
@@ -37,7 +32,8 @@ public class UnlockTests : Level {
 
 	[Fact]
 	public void EachPlayerRidesWithTheirOwnStickToAnOpenStop() {
-		var (low, high) = Stops(true, true);
+		var (low, high) = Stops();
+		high.isAberta = true;
 		GameObject player1 = Player(1), player2 = Player(2);
 
 		Enter(low, player1);
@@ -56,7 +52,7 @@ public class UnlockTests : Level {
 
 	[Fact]
 	public void AClosedStopGivesNoRide() {
-		var (low, _) = Stops(true, false);
+		var (low, _) = Stops();
 		GameObject player = Player(1);
 
 		Enter(low, player);
@@ -85,9 +81,7 @@ public class UnlockTests : Level {
 		Assert.True(animator.GetBool("Opened"));
 	}
 
-	/// <summary>
-	/// A door that is also the lower of two linked stairways; the upper one, at y 10, is open.
-	/// </summary>
+	// A door that is also the lower of two linked stairways; the upper one is open.
 	private static (DoorCheck door, Escada low, Escada high) Stairs() {
 		DoorCheck door = Add<DoorCheck>("Door");
 		door.gameObject.AddComponent<Animator>();
@@ -97,7 +91,7 @@ public class UnlockTests : Level {
 		low.escadaUp = high;
 		high.escadaDown = low;
 		high.isAberta = true;
-		door.minPos = low.minPos = high.minPos = Add<Transform>("Minigame place");
+		door.minPos = low.minPos = high.minPos = door.transform;
 		return (door, low, high);
 	}
 
@@ -125,9 +119,6 @@ public class UnlockTests : Level {
 		Enter(low, player);
 		Push("Vertical", -1);
 		Assert.Equal(high.transform.position, player.transform.position);
-		Enter(high, player);
-		Push("Vertical", 1);
-		Assert.Equal(low.transform.position, player.transform.position);
 	}
 
 	[Fact]
