@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using XInputDotNetPure;
+using static Play;
 
 GameObject player1 = Player(1), player2 = Player(2);
 Add<GamepadManager>("Gamepads");
@@ -68,7 +69,7 @@ Enter(elevatorBox, player2);
 WinPrecision();
 Report($"4. Player 2 at the elevator box: stop 1 open {stop1.isAberta}, box colour {elevatorBox.GetComponent<SpriteRenderer>().color.g} green");
 Enter(stop0, player2);
-Push("VerticalP2");
+Push("VerticalP2", -1);
 Exit(stop0, player2);
 Report($"5. Player 2 rides up from stop 0: at {player2.transform.position}");
 Engine.Frame(105);
@@ -83,7 +84,7 @@ WinPrecision();
 Exit(door, player2);
 Report($"7. Player 2 at the door: opened {door.isOpened}, its stairway open {stairs0.isAberta}");
 Enter(stairs0, player1);
-Push("Vertical");
+Push("Vertical", -1);
 Exit(stairs0, player1);
 Report($"8. Player 1 climbs the stairs: at {player1.transform.position}");
 
@@ -100,44 +101,6 @@ Engine.Frame();
 Report($"   closing lines: {dialogue.suicidalDialogBox.text} / {dialogue.negociatorDialogBox.text}");
 gameManager.ChangeScene((int) GameManager.Scenes.EndGame);
 Report($"10. The game ends: level {Application.loadedLevel} loaded");
-
-static GameObject Player(int number) {
-	GameObject player = new GameObject("Player " + number) { tag = Tags.Player };
-	player.AddComponent<PlayerManager>().player = number;
-	player.AddComponent<Collider>();
-	player.AddComponent<Rigidbody>();
-	player.AddComponent<Animator>();
-	return player;
-}
-
-static T Add<T>(string name, float y = 0) where T : Component {
-	T component = new GameObject(name).AddComponent<T>();
-	component.transform.position = new Vector3(0, y, 0);
-	return component;
-}
-
-static void Enter(Component trigger, GameObject player) => trigger.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
-static void Exit(Component trigger, GameObject player) => trigger.gameObject.SendMessage("OnTriggerExit", player.GetComponent<Collider>());
-
-static void Press(string button, int times = 1) {
-	for (int i = 0; i < times; i++) {
-		Input.Press(button);
-		Engine.Frame();
-	}
-}
-
-// Holds the stick fully up for one frame.
-static void Push(string axis) {
-	Input.SetAxis(axis, -1);
-	Engine.Frame();
-	Input.SetAxis(axis, 0);
-}
-
-// 12. The precision minigame: wait until the marker is in the middle, then press X.
-static void WinPrecision() {
-	Engine.Frame(25);
-	Press("XP2");
-}
 
 static void Report(string line) {
 	System.Console.WriteLine(line);

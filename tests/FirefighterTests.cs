@@ -1,6 +1,7 @@
 using UnityEngine;
 using XInputDotNetPure;
 using Xunit;
+using static Play;
 
 public class FirefighterTests : Level {
 	[Fact]

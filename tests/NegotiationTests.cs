@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using XInputDotNetPure;
 using Xunit;
+using static Play;
 
 public class NegotiationTests : Level {
 	private static Dialog Dialog(string question) =>

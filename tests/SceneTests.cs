@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class SceneTests : Level {
 	[Fact]

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class UnlockTests : Level {
 	// Two linked stops, the upper one closed.
