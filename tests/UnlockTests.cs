@@ -5,10 +5,9 @@ using static Play;
 public class UnlockTests : Level {
 	// Two linked stops, the upper one closed.
 	private static (Elevador low, Elevador high) Stops() {
-		Elevador low = Add<Elevador>("Low stop"), high = Add<Elevador>("High stop");
+		Elevador low = Add<Elevador>("Low stop"), high = Add<Elevador>("High stop", 10);
 		low.gameObject.AddComponent<Animator>();
 		high.gameObject.AddComponent<Animator>();
-		high.transform.position = new Vector3(0, 10, 0);
 		low.elevadorUp = high;
 		high.elevadorDown = low;
 		low.isAberta = true;
@@ -86,9 +85,8 @@ public class UnlockTests : Level {
 	private static (DoorCheck door, Escada low, Escada high) Stairs() {
 		DoorCheck door = Add<DoorCheck>("Door");
 		door.gameObject.AddComponent<Animator>();
-		Escada low = door.gameObject.AddComponent<Escada>(), high = Add<Escada>("High stairway");
+		Escada low = door.gameObject.AddComponent<Escada>(), high = Add<Escada>("High stairway", 10);
 		high.gameObject.AddComponent<Animator>();
-		high.transform.position = new Vector3(0, 10, 0);
 		low.escadaUp = high;
 		high.escadaDown = low;
 		high.isAberta = true;
