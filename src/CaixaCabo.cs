@@ -14,7 +14,7 @@ public class CaixaCabo : MonoBehaviour {
 			if (player.player == 1) {
 				player1 = player;
         // Entering the trigger starts a minigame at once if the cable is live; the flag keeps X in
-        // FixedUpdate from starting another while it runs.
+        // Update from starting another while it runs.
         if (caboEletrocutado.isLigado) {
           miniGame = true;
           var miniGameObject = MiniGameGenerator.Generate("MiniGameSmashButton", OnResult);
@@ -33,7 +33,7 @@ public class CaixaCabo : MonoBehaviour {
 		}
 	}
 	
-	void FixedUpdate() {
+	void Update() {
 		// The miniGame flag blocks a second minigame from X while one is pending; it resets in
 		// OnResult whatever the outcome.
 		if (player1 != null && !miniGame) {
@@ -52,18 +52,17 @@ public class CaixaCabo : MonoBehaviour {
 	Debug.Log("OnResult CaixaCabo: " + success);
 	if (success) {
 		// On success the cable stops hurting, its collider no longer blocks, and this box stops
-		// its FixedUpdate.
+		// its Update.
 		caboEletrocutado.isLigado = false;
 		caboEletrocutado.enabled = false;
 		caboEletrocutado.collider.enabled = false;
         enabled = false;
         gameObject.GetComponentInChildren<Animator>().SetBool("isWorking", false);
         caboEletrocutado.GetComponentInChildren<Animator>().SetBool("Actived",false);
-
+    }
 		if (player1) {
 			player1.GetComponentInChildren<Animator>().SetBool("Attacking", false);
 		}
-    }
     miniGame = false;
 		SoundManager.PlaySFX(SoundManager.LoadFromGroup("Machadada"));
   }

@@ -19,9 +19,10 @@ public class CaixaElevador : MonoBehaviour {
 			}
 			if (playerCol.player == 2) {
 				player2 = playerCol;
-                // No minigame is offered once the elevator is already open.
-                if (!elevador.isAberta)
+                // No minigame is offered once the elevator is already open, or while one runs.
+                if (!elevador.isAberta && !isMiniGame)
                 {
+                    isMiniGame = true;
                     miniGame = MiniGameGenerator.Generate("MiniGamePrecision", OnResult);
                     miniGame.transform.position = minPos.transform.position;
                 }

@@ -29,9 +29,8 @@ public class DoorCheck : MonoBehaviour
     }
 
     void OnTriggerEnter(Collider other) {
-			// p2 is overwritten by any collider that enters, even one that is not a player.
-			p2 = other.transform.gameObject;
-			if (other.tag == Tags.Player && !isOpened && p2 && p2.GetComponent<PlayerManager>().player == 2) {
+			if (other.tag == Tags.Player && !isOpened && other.GetComponent<PlayerManager>().player == 2) {
+				p2 = other.transform.gameObject;
 				// The minigame only runs while the door is closed and player 2 is inside.
 				minigame = MiniGameGenerator.Generate("MiniGamePrecision", delegate(bool success) {
 					if (success) {
@@ -44,8 +43,8 @@ public class DoorCheck : MonoBehaviour
     }
 
   void OnTriggerExit(Collider other) {
-		// Leaving cancels the pending minigame, so an unfinished attempt is discarded.
-		if (minigame) {
+		// Player 2 leaving cancels the pending minigame, so an unfinished attempt is discarded.
+		if (minigame && other.transform.gameObject == p2) {
       Destroy(minigame);
       other.transform.gameObject.GetComponentInChildren<Animator>().SetBool("Action", false);
 		}

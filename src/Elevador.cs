@@ -11,7 +11,7 @@ public class Elevador : MonoBehaviour {
 	public Elevador elevadorDown;
 	public bool isAberta;
 
-	private bool powerOn;
+	public bool powerOn;
 	private PlayerManager player1;
 	private PlayerManager player2;
 

@@ -55,8 +55,8 @@ public class Escada : MonoBehaviour {
 		OpenDoor(false);
       }
 
-      // Leaving the trigger drops an unfinished minigame.
-      if (minigame) {
+      // Player 2 leaving the trigger drops an unfinished minigame.
+      if (minigame && playerCol.player == 2) {
         Destroy(minigame);
       }
     }

@@ -48,6 +48,12 @@ public class UnlockTests : Level {
 		Push("VerticalP2", -1);
 		Engine.Frame(105);
 		Assert.Equal(high.transform.position, player2.transform.position);
+
+		high.powerOn = true;
+		Enter(high, player2);
+		Push("VerticalP2", 1);
+		Engine.Frame(105);
+		Assert.Equal(low.transform.position, player2.transform.position);
 	}
 
 	[Fact]
@@ -141,6 +147,23 @@ public class UnlockTests : Level {
 		WinPrecision();
 		Assert.False(door.isOpened);
 		Assert.False(low.isAberta);
+	}
+
+	[Fact]
+	public void PlayerOneLeavingKeepsPlayerTwosMinigames() {
+		var (door, _, high) = Stairs();
+		high.isAberta = false;
+		GameObject player1 = Player(1), player2 = Player(2);
+
+		Enter(door, player2);
+		Enter(high, player2);
+		foreach (Component place in new Component[] { door, high }) {
+			Enter(place, player1);
+			Exit(place, player1);
+		}
+		WinPrecision();
+		Assert.True(door.isOpened);
+		Assert.True(high.isAberta);
 	}
 
 	[Fact]
