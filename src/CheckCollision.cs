@@ -19,7 +19,7 @@ public class CheckCollision : MonoBehaviour
 
     public void OnTriggerEnter(Collider other)
     {
-        if (other.tag == "Player")
+        if (other.tag == Tags.Player)
         {
             print(other.tag);
             // Requires suicide to hold a SuicideMovement component.
