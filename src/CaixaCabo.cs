@@ -6,7 +6,7 @@ using UnityEngine;
 public class CaixaCabo : MonoBehaviour {
 	public CaboEletrocutado caboEletrocutado;
 	private PlayerManager player1;
-  private bool miniGame;
+  private bool isMiniGame;
 
 	void OnTriggerEnter(Collider col) {
 		if (col.tag == Tags.Player) {
@@ -16,7 +16,7 @@ public class CaixaCabo : MonoBehaviour {
         // Entering the trigger starts a minigame at once if the cable is live; the flag keeps X in
         // Update from starting another while it runs.
         if (caboEletrocutado.isLigado) {
-          miniGame = true;
+          isMiniGame = true;
           var miniGameObject = MiniGameGenerator.Generate("MiniGameSmashButton", OnResult);
           miniGameObject.transform.position = transform.position;
         }
@@ -34,11 +34,11 @@ public class CaixaCabo : MonoBehaviour {
 	}
 	
 	void Update() {
-		// The miniGame flag blocks a second minigame from X while one is pending; it resets in
+		// The isMiniGame flag blocks a second minigame from X while one is pending; it resets in
 		// OnResult whatever the outcome.
-		if (player1 != null && !miniGame) {
+		if (player1 != null && !isMiniGame) {
 			if (caboEletrocutado.isLigado && Input.GetButtonDown("XP1")) {
-				miniGame = true;
+				isMiniGame = true;
 				var miniGameObject = MiniGameGenerator.Generate("MiniGameSmashButton", OnResult);
 				miniGameObject.transform.position = transform.position;
 				if (player1) {
@@ -63,7 +63,7 @@ public class CaixaCabo : MonoBehaviour {
 		if (player1) {
 			player1.GetComponentInChildren<Animator>().SetBool("Attacking", false);
 		}
-    miniGame = false;
+    isMiniGame = false;
 		SoundManager.PlaySFX(SoundManager.LoadFromGroup("Machadada"));
   }
 }
